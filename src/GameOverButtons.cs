@@ -71,11 +71,14 @@ public class GameOverButtons : MonoBehaviour
 		BehaviourScript.ChipTest = false;
 		BehaviourScript.ScoreDown = false;
 		BehaviourScript.PauseNextBlockade = false;
-		// Modes 10 and 11 are mapped back to mode 5, option 5 before reloading.
+		// Modes 10 and 11 are mapped back to mode 5 and the board's first classic target (5, 10 or
+		// 11, as StartGame sets them) before reloading.
 		if (MainMenu.ClassicGame == 10 || MainMenu.ClassicGame == 11)
 		{
 			MainMenu.ClassicGame = 5;
 			MainMenu.GameOption = 5;
+			if (MainMenu.MoreGames == 2) MainMenu.GameOption = 10;
+			if (MainMenu.MoreGames == 3) MainMenu.GameOption = 11;
 		}
 		// MoreGames values other than 1, 2 and 3 load no scene, leaving the player on this screen.
 		if (MainMenu.MoreGames == 1) Application.LoadLevel("1");

@@ -83,7 +83,7 @@ public class NextLevel : MonoBehaviour {
 			MainMenu.GameOption += 2;     
 		}
 		int intTemp = 0;
-		// On 9×9 only the listed targets advance, e.g. 11 becomes 13, then 17, 22, 28, 35; any
+		// On 9×9 only the listed targets advance, e.g. 11 becomes 13, then 17, 22, 28, 34; any
 		// other value leaves the target unchanged.
 		if (MainMenu.MoreGames == 3)
 		{   
@@ -91,7 +91,7 @@ public class NextLevel : MonoBehaviour {
 			if(MainMenu.GameOption == 13) intTemp = 4;
 			if(MainMenu.GameOption == 17) intTemp = 5;
 			if(MainMenu.GameOption == 22) intTemp = 6;
-			if(MainMenu.GameOption == 28) intTemp = 7;
+			if(MainMenu.GameOption == 28) intTemp = 6;
 			MainMenu.GameOption += intTemp;     
 		}
 		// Clearing the history string makes Score rebuild the start board snapshot on the first

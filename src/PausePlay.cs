@@ -34,6 +34,47 @@ public class PausePlay : MonoBehaviour {
 	
 	
 	/// <summary>
+	/// Pauses play: adds the top banner, shows the pause panel and leaves only the resume button of
+	/// the current orientation; Timer stops and Score makes no move while the flags are set.
+	/// </summary>
+	public void Pause () {
+		
+		StartApp.StartAppWrapper.addBanner(StartApp.StartAppWrapper.BannerType.AUTOMATIC, StartApp.StartAppWrapper.BannerPosition.TOP);
+		
+		PanelPause.gameObject.SetActive(true);
+		
+		ButtonPause1.gameObject.SetActive(false);
+		ButtonBack1.gameObject.SetActive(false);
+		ButtonExit1.gameObject.SetActive(false);
+		ButtonSound1.gameObject.SetActive(false);
+		ButtonSoundOff1.gameObject.SetActive(false);
+		ButtonPause2.gameObject.SetActive(false);
+		ButtonBack2.gameObject.SetActive(false);
+		ButtonExit2.gameObject.SetActive(false);
+		ButtonSound2.gameObject.SetActive(false);
+		ButtonSoundOff2.gameObject.SetActive(false);
+		
+		TextGameOptions1.gameObject.SetActive(false);
+		TextName1.gameObject.SetActive(false);
+		TextTargets11.gameObject.SetActive(false);
+		TextTargets12.gameObject.SetActive(false);
+		UnderBackgrLand2.gameObject.SetActive(false);
+		UnderBackgrPort032.gameObject.SetActive(false);
+		
+		if((Screen.width > Screen.height))
+		{
+			ButtonPlay2.gameObject.SetActive(true);
+		}
+		else
+		{
+			ButtonPlay1.gameObject.SetActive(true);
+		}
+		SetGame.PauseTest = true;
+		
+		BehaviourScript.PauseNextBlockade = true;
+	}
+	
+	/// <summary>
 	/// Resumes play: removes the top banner, hides the pause panel and restores the controls for
 	/// the current orientation.
 	/// </summary>

@@ -54,6 +54,35 @@ public class Score : MonoBehaviour {
 	}
 	
 	/// <summary>
+	/// The back button: drops the last snapshot of StringBackList and puts the one before it back on
+	/// the board; with fewer than two snapshots nothing changes. SetGame.Moves stays as it is.
+	/// </summary>
+	public void Back () {
+		int ii1 = 5;
+		if(MainMenu.MoreGames == 2) ii1 = 7;
+		if(MainMenu.MoreGames == 3) ii1 = 9;
+		if(!BehaviourScript.PauseNextBlockade && StringBackList.Length >= 2*ii1*ii1)
+		{
+			StringBackList = StringBackList.Substring(0, StringBackList.Length - ii1*ii1);
+			string LastBoard = StringBackList.Substring(StringBackList.Length - ii1*ii1);
+			numberArray = SetGame.NumberArray;
+			Player1Score = 0;
+			Player2Score = 0;
+			// Digit k × ii1 + l is cell [k, l], as StartScore writes them.
+			for(int k= 0; k<ii1; k++)
+				for(int l=0; l<ii1; l++)
+			{
+				numberArray[k,l] = LastBoard[k*ii1+l] - '0';
+				if(numberArray[k,l] == 2) Player1Score ++;
+				if(numberArray[k,l] == 4) Player2Score ++;
+			}
+			DestroyChipNeon.DeleteAll();
+			BehaviourScript.ChipTest = false;
+			DrawCall01.Draw01();
+		}
+	}
+	
+	/// <summary>
 	/// Applies one move: slides the run of pieces from the chip toward the clicked target, updates
 	/// the history, counts pieces and checks for a win.
 	/// </summary>
