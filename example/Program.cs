@@ -53,7 +53,7 @@ public static class Commands
             Input.Click(at[0], at[1]);
         }
         else if (words[0] == "gui") GUILayout.Press(rest);
-        else if (words[0] == "type") Type(rest);
+        else if (words[0] == "type") TypeInto(rest);
         else if (words[0] == "screen")
         {
             Screen.width = int.Parse(rest.Split(' ')[0]);
@@ -78,7 +78,7 @@ public static class Commands
     {
         foreach (MonoBehaviour script in Scenes.ScriptsInScene)
         {
-            MethodInfo method = script.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, System.Type.EmptyTypes, null);
+            MethodInfo method = script.GetType().GetMethod(handler, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
             if (method == null) continue;
             method.Invoke(script, null);
             return true;
@@ -87,7 +87,7 @@ public static class Commands
         return false;
     }
 
-    static void Type(string text)
+    static void TypeInto(string text)
     {
         foreach (GameObject go in Scenes.Named.Values)
             if (go.activeSelf && go.GetComponent<InputField>() != null)

@@ -99,7 +99,7 @@ public class Jobs
         Assert.Equal("Easy", Text("TextSingleGame"));
         Assert.Equal(new[] { "Button5Targets3", "Button6Targets3" }, targets.Where(Shown).OrderBy(n => n));
         Do("PlayDifficult", "ExitPanelSingleGame");
-        Assert.False(targets.Any(Shown));
+        Assert.DoesNotContain(targets, Shown);
         Assert.Equal("", Text("TextSingleGame"));
         Assert.True(Shown("PanelMajorMenu"));
         Assert.False(Shown("PanelPlaySingleGame"));
