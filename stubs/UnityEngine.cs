@@ -59,9 +59,13 @@ namespace UnityEngine
             for (int i = timedDestroys.Count - 1; i >= 0; i--)
             {
                 float left = timedDestroys[i].Value - Time.deltaTime;
-                if (left <= 0) objects.Remove(timedDestroys[i].Key);
-                if (left <= 0) timedDestroys.RemoveAt(i);
-                else timedDestroys[i] = new KeyValuePair<GameObject, float>(timedDestroys[i].Key, left);
+                if (left > 0)
+                {
+                    timedDestroys[i] = new KeyValuePair<GameObject, float>(timedDestroys[i].Key, left);
+                    continue;
+                }
+                objects.Remove(timedDestroys[i].Key);
+                timedDestroys.RemoveAt(i);
             }
             Input.EndFrame();
             GUILayout.EndFrame();

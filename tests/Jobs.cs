@@ -371,8 +371,8 @@ public class Jobs
         Launch();
         Commands.Load("FacebookScene");
         Assert.Contains("Log in", GUILayout.Drawn);
-        Do("gui Update Status");
         int posts = SoomlaProfile.Posts.Count;
+        Do("gui Update Status");
         Assert.Equal(posts, SoomlaProfile.Posts.Count);
         Do("gui Log in", "gui Update Status", "gui Upload Screenshot");
         Assert.True(SoomlaProfile.IsLoggedIn(Provider.FACEBOOK));
