@@ -3,8 +3,10 @@
 // (Engine: the current scene, its frames and prefabs; Input.Click; GUILayout.Press).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -369,17 +371,38 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Ints and strings by key, kept for the run.</summary>
+    /// <summary>
+    /// Ints and strings by key, read at first use and written by Save() as JSON (numbers for ints,
+    /// strings for strings) to PLAYERPREFS_FILE where it is set, else to BoardPuzzle/PlayerPrefs.txt
+    /// under the user's local application data.
+    /// </summary>
     public static class PlayerPrefs
     {
-        static readonly Dictionary<string, object> values = new Dictionary<string, object>();
+        static readonly string file = Environment.GetEnvironmentVariable("PLAYERPREFS_FILE") is string set && set != ""
+            ? set
+            : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "BoardPuzzle", "PlayerPrefs.txt");
+        static readonly Dictionary<string, object> values = Read();
+
+        static Dictionary<string, object> Read()
+        {
+            var read = new Dictionary<string, object>();
+            if (!File.Exists(file)) return read;
+            using (JsonDocument json = JsonDocument.Parse(File.ReadAllText(file)))
+                foreach (JsonProperty value in json.RootElement.EnumerateObject())
+                    read[value.Name] = value.Value.ValueKind == JsonValueKind.Number ? value.Value.GetInt32() : (object)value.Value.GetString();
+            return read;
+        }
 
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void SetInt(string key, int value) => values[key] = value;
         public static int GetInt(string key) => values.TryGetValue(key, out object value) && value is int i ? i : 0;
         public static void SetString(string key, string value) => values[key] = value;
         public static string GetString(string key) => values.TryGetValue(key, out object value) && value is string s ? s : "";
-        public static void Save() { }
+        public static void Save()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+            File.WriteAllText(file, JsonSerializer.Serialize(values, new JsonSerializerOptions { WriteIndented = true }));
+        }
     }
 
     public class AudioClip : Object

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -12,6 +13,11 @@ using Xunit;
 public static class Play
 {
     static Play() => Console.SetOut(TextWriter.Null);
+
+    /// <summary>Before any test touches PlayerPrefs: a file of the tests' own, not the player's.</summary>
+    [ModuleInitializer]
+    internal static void OwnPlayerPrefs() =>
+        Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
 
     /// <summary>A new launch: the game's statics as the program starts them, MainMenu loaded.</summary>
     public static void Launch(int width = 800, int height = 480)
