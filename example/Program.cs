@@ -174,5 +174,6 @@ public static class Commands
         return text.ToString();
     }
 
-    static string Cell(GameObject go) => Mathf.RoundToInt(go.transform.position.x) + "," + Mathf.RoundToInt(go.transform.position.y);
+    /// <summary>The world cell an object stands on, e.g. "1,0".</summary>
+    public static string Cell(GameObject go) => Mathf.RoundToInt(go.transform.position.x) + "," + Mathf.RoundToInt(go.transform.position.y);
 }

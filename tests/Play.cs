@@ -76,7 +76,5 @@ public static class Play
     }
 
     /// <summary>The world cells of the objects with that tag, e.g. "1,0".</summary>
-    public static string[] At(string tag) => GameObject.FindGameObjectsWithTag(tag)
-        .Select(go => Mathf.RoundToInt(go.transform.position.x) + "," + Mathf.RoundToInt(go.transform.position.y))
-        .OrderBy(cell => cell).ToArray();
+    public static string[] At(string tag) => GameObject.FindGameObjectsWithTag(tag).Select(Commands.Cell).OrderBy(cell => cell).ToArray();
 }
