@@ -674,9 +674,9 @@ public class Drawing : MonoBehaviour {
 			MyPosition = gameObjects[i].transform.position;
 				gameObjects[i].transform.position = new Vector3(1, 83, 0);
 				gameObjects[i].tag = "NeonTag";
+			NeonFade.tag = "Finish";
 			Instantiate (NeonFade, new Vector3 (MyPosition.x, MyPosition.y, 0),
 				Quaternion.identity);
-			NeonFade.tag = "Finish";
 		}
 		
 		gameObjects = GameObject.FindGameObjectsWithTag("Neon2");
@@ -688,9 +688,9 @@ public class Drawing : MonoBehaviour {
 		gameObjects = GameObject.FindGameObjectsWithTag("Chip");
 		for(int i = 0; i < gameObjects.Length; i++){
 			MyPosition = gameObjects[i].transform.position;
+			NeonFade.tag = "Finish";
 			Instantiate (NeonFade, new Vector3 (MyPosition.x, MyPosition.y, 0),
 			             Quaternion.identity);
-			NeonFade.tag = "Finish";
 				Destroy(gameObjects[i]);
 		}
 		// Destroy with a one-second delay gives "Finish" objects time to play before they are

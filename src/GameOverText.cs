@@ -68,7 +68,7 @@ public class GameOverText : MonoBehaviour
 		// 70..74. For any other mode G stays 0.
 		if (MainMenu.ClassicGame == 10) G=10; //Для записи очков в Би-Дак
 		if (MainMenu.ClassicGame == 4) G=MainMenu.GameOption*10; //Для записи очков в Freeplay
-		ij = 0;
+		ij = -1;
 		// Lower is better: an empty slot holds 10000000 so any real score beats it, and a stored 0
 		// is treated as empty too.
 		for (int i = G; i <= G+4; i++) //Цикл на запись пяти очков в списки
@@ -83,10 +83,10 @@ public class GameOverText : MonoBehaviour
 			}
 
 			// ij records the first slot the new score took, which Update uses to show the name
-			// field; 0 means no place was won.
+			// field; -1 means no place was won.
 			if (PlayerPrefs.GetInt ("highscorePos" + i) > score) 
 			{	
-				if (ij == 0) ij = i;
+				if (ij == -1) ij = i;
 
 				temp = PlayerPrefs.GetInt ("highscorePos" + i);
 				tempName = PlayerPrefs.GetString("highscoreName"+i);

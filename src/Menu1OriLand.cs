@@ -211,8 +211,9 @@ public class Menu1OriLand : MonoBehaviour
 
 
         }
-        // Only disables the canvas; with equal width and height neither branch runs.
-        if (((Screen.width) < (Screen.height)) && (SetGame.OrientationChange == "Portret"))
+        // Only disables the canvas, whatever the flag says, as Menu1OriPort may already have
+        // flipped it in this step; with equal width and height neither branch runs.
+        if ((Screen.width) < (Screen.height))
         {
             CanvasLandscape.enabled = false;
         }

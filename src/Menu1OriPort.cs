@@ -64,9 +64,9 @@ public class Menu1OriPort : MonoBehaviour {
 	void FixedUpdate () {
 		
 		
-		// Landscape screen while the flag says "Landscape" hides this canvas; the landscape layout
-		// is handled elsewhere.
-		if((Screen.width > Screen.height) && (SetGame.OrientationChange == "Landscape"))
+		// A landscape screen hides this canvas, whatever the flag says, as Menu1OriLand may already
+		// have flipped it in this step; the landscape layout is handled elsewhere.
+		if(Screen.width > Screen.height)
 		{
 			
 			CanvasPortret.enabled = false; 

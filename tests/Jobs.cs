@@ -282,6 +282,7 @@ public class Jobs
         Assert.Equal((1, 1), (Count("player1simbol"), Count("player2simbol")));
         Do("screen 800 480");
         Assert.True(Shown("ButtonBack2"));
+        Assert.False(Scenes.Named["Menu1OriPort"].GetComponent<Canvas>().enabled);
         Assert.Equal(-4.2f, GameObject.FindWithTag("player1simbol").transform.position.x);
     }
 
@@ -334,6 +335,14 @@ public class Jobs
         MainMenu.MoreGames = 3;
         Commands.Load("GameOverMenu");
         Assert.False(Shown("ButtonLocal") || Shown("ButtonGlobal"));
+
+        // A mode with key base 0 and a score that wins no place: the top name stays.
+        for (int i = 0; i < 5; i++) PlayerPrefs.SetInt("highscorePos" + i, 100 + i);
+        PlayerPrefs.SetString("highscoreName0", "Top");
+        MainMenu.ClassicGame = 5;
+        Commands.Load("GameOverMenu");
+        Assert.Equal("Top", PlayerPrefs.GetString("highscoreName0"));
+        Assert.False(Shown("InputFieldName1"));
     }
 
     [Fact]
