@@ -20,23 +20,23 @@ public class SetGame : MonoBehaviour {
 
 
 
-        int test1 = 5;
+        int side = 5;
         if (MainMenu.MoreGames == 2) {
-            test1 = 7;
+            side = 7;
         }
         if (MainMenu.MoreGames == 3) {
-            test1 = 9;
+            side = 9;
         }
         // Grid side is 5 by default, 7 when MainMenu.MoreGames is 2 and 9 when it is 3; every
         // placement loop below must use the same bound or its indices run off the array.
-        NumberArray = new int[test1, test1];
+        NumberArray = new int[side, side];
 
 
         // Set Color BackGround
-        int test2 = Random.Range(1, 16);
-        // Random.Range with int arguments excludes the upper bound, so test2 is 1..15 and each
+        int colorPick = Random.Range(1, 16);
+        // Random.Range with int arguments excludes the upper bound, so colorPick is 1..15 and each
         // case here is reachable exactly once; adding a colour means raising 16 as well.
-        switch (test2) {
+        switch (colorPick) {
             case 15:
                 // Alpha is 0 in every entry; only the RGB channels differ between cases.
                 Camera.main.GetComponent<Camera>().backgroundColor = new Color(235f / 255f, 181f / 255f, 157f / 255f, 0f / 255f);
@@ -88,17 +88,17 @@ public class SetGame : MonoBehaviour {
         // ii counts placements and is shared across the passes below, so it is reset to 1 before
         // each pass that reuses it.
         int ii = 1;
-        int test3, test4;
+        int x, y;
         int moreBlue = 1;
 
         // The first pass marks MainMenu.GameOption empty cells as 1; it only advances on an empty
         // cell, so a GameOption larger than the cell count would never finish.
         if (MainMenu.MoreGames == 1) {
             while (ii < MainMenu.GameOption + 1) {
-                test3 = Random.Range(0, 5);
-                test4 = Random.Range(0, 5);
-                if (NumberArray[test3, test4] == 0) {
-                    NumberArray[test3, test4] = 1;
+                x = Random.Range(0, 5);
+                y = Random.Range(0, 5);
+                if (NumberArray[x, y] == 0) {
+                    NumberArray[x, y] = 1;
                     ii++;
                 }
             }
@@ -109,12 +109,12 @@ public class SetGame : MonoBehaviour {
             // Second pass gives player one ten cells in total: for GameOption 5 all ten are fresh
             // 3s, otherwise some existing 1s become 2 and the rest are 3s.
             while (ii < 11) {
-                test3 = Random.Range(0, 5);
-                test4 = Random.Range(0, 5);
+                x = Random.Range(0, 5);
+                y = Random.Range(0, 5);
                 // With GameOption 5 no 1 is converted, so player one gets ten cells of value 3.
                 if (MainMenu.GameOption == 5) {
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
@@ -122,19 +122,19 @@ public class SetGame : MonoBehaviour {
                     // moreBlue starts at 1, so "< 4" converts three cells of value 1 into 2; each
                     // counts toward the ten, leaving seven 3s.
                     while (moreBlue < 4) {
-                        test3 = Random.Range(0, 5);
-                        test4 = Random.Range(0, 5);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 5);
+                        y = Random.Range(0, 5);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    // After the inner loop test3/test4 still point at the last converted cell,
+                    // After the inner loop x and y still point at the last converted cell,
                     // which now holds 2, so on the first outer iteration this check fails and only
                     // later random picks add 3s.
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
@@ -142,32 +142,32 @@ public class SetGame : MonoBehaviour {
                 if (MainMenu.GameOption == 9 || MainMenu.GameOption == 8) {
                     // For GameOption 8 or 9, two 1s become 2.
                     while (moreBlue < 3) {
-                        test3 = Random.Range(0, 5);
-                        test4 = Random.Range(0, 5);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 5);
+                        y = Random.Range(0, 5);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 7 || MainMenu.GameOption == 6) {
                     // For GameOption 6 or 7, one 1 becomes 2.
                     while (moreBlue < 2) {
-                        test3 = Random.Range(0, 5);
-                        test4 = Random.Range(0, 5);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 5);
+                        y = Random.Range(0, 5);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
@@ -180,57 +180,57 @@ public class SetGame : MonoBehaviour {
             moreBlue = 1;
             // Player two also ends up with ten cells, matching player one.
             while (ii < 11) {
-                test3 = Random.Range(0, 5);
-                test4 = Random.Range(0, 5);
+                x = Random.Range(0, 5);
+                y = Random.Range(0, 5);
                 if (MainMenu.GameOption == 5) {
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 10) {
                     while (moreBlue < 4) {
-                        test3 = Random.Range(0, 5);
-                        test4 = Random.Range(0, 5);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 5);
+                        y = Random.Range(0, 5);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
 
                 if (MainMenu.GameOption == 9 || MainMenu.GameOption == 8) {
                     while (moreBlue < 3) {
-                        test3 = Random.Range(0, 5);
-                        test4 = Random.Range(0, 5);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 5);
+                        y = Random.Range(0, 5);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 7 || MainMenu.GameOption == 6) {
                     while (moreBlue < 2) {
-                        test3 = Random.Range(0, 5);
-                        test4 = Random.Range(0, 5);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 5);
+                        y = Random.Range(0, 5);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
@@ -242,108 +242,108 @@ public class SetGame : MonoBehaviour {
         // are not handled here, so they only get 1s.
         if (MainMenu.MoreGames == 2) {
             while (ii < MainMenu.GameOption + 1) {
-                test3 = Random.Range(0, 7);
-                test4 = Random.Range(0, 7);
-                if (NumberArray[test3, test4] == 0) {
-                    NumberArray[test3, test4] = 1;
+                x = Random.Range(0, 7);
+                y = Random.Range(0, 7);
+                if (NumberArray[x, y] == 0) {
+                    NumberArray[x, y] = 1;
                     ii++;
                 }
             }
             ii = 1;
             moreBlue = 1;
             while (ii < 21) {
-                test3 = Random.Range(0, 7);
-                test4 = Random.Range(0, 7);
+                x = Random.Range(0, 7);
+                y = Random.Range(0, 7);
                 if (MainMenu.GameOption == 20) {
                     // For GameOption 20, six 1s become 2 (moreBlue 1..6), leaving fourteen 3s.
                     while (moreBlue < 7) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
 
                 if (MainMenu.GameOption == 18) {
                     while (moreBlue < 6) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 16) {
                     while (moreBlue < 5) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
 
                 if (MainMenu.GameOption == 14) {
                     while (moreBlue < 4) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 12) {
                     while (moreBlue < 3) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 10) {
                     while (moreBlue < 2) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
@@ -353,97 +353,97 @@ public class SetGame : MonoBehaviour {
             ii = 1;
             moreBlue = 1;
             while (ii < 21) {
-                test3 = Random.Range(0, 7);
-                test4 = Random.Range(0, 7);
+                x = Random.Range(0, 7);
+                y = Random.Range(0, 7);
                 if (MainMenu.GameOption == 20) {
                     while (moreBlue < 7) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
 
                 if (MainMenu.GameOption == 18) {
                     while (moreBlue < 6) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 16) {
                     while (moreBlue < 5) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
 
                 if (MainMenu.GameOption == 14) {
                     while (moreBlue < 4) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 12) {
                     while (moreBlue < 3) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 10) {
                     while (moreBlue < 2) {
-                        test3 = Random.Range(0, 7);
-                        test4 = Random.Range(0, 7);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 7);
+                        y = Random.Range(0, 7);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
@@ -454,23 +454,23 @@ public class SetGame : MonoBehaviour {
         // 9 by 9 grid with thirty-four cells per player.
         if (MainMenu.MoreGames == 3) {
             while (ii < MainMenu.GameOption + 1) {
-                test3 = Random.Range(0, 9);
-                test4 = Random.Range(0, 9);
-                if (NumberArray[test3, test4] == 0) {
-                    NumberArray[test3, test4] = 1;
+                x = Random.Range(0, 9);
+                y = Random.Range(0, 9);
+                if (NumberArray[x, y] == 0) {
+                    NumberArray[x, y] = 1;
                     ii++;
                 }
             }
             ii = 1;
             moreBlue = 1;
             while (ii < 35) {
-                test3 = Random.Range(0, 9);
-                test4 = Random.Range(0, 9);
+                x = Random.Range(0, 9);
+                y = Random.Range(0, 9);
 
                 // GameOption 11 or 13 converts no 1s, so all thirty-four cells are fresh.
                 if (MainMenu.GameOption == 11 || MainMenu.GameOption == 13) {
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
@@ -479,61 +479,61 @@ public class SetGame : MonoBehaviour {
                     // For GameOption 34, eleven 1s become 2; player two then converts another
                     // eleven, so 22 of the 34 ones are used.
                     while (moreBlue < 12) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 28) {
                     while (moreBlue < 9) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 22) {
                     while (moreBlue < 6) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 17) {
                     while (moreBlue < 3) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 2;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 2;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 3;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 3;
                         ii++;
                     }
                 }
@@ -544,73 +544,73 @@ public class SetGame : MonoBehaviour {
             moreBlue = 1;
 
             while (ii < 35) {
-                test3 = Random.Range(0, 9);
-                test4 = Random.Range(0, 9);
+                x = Random.Range(0, 9);
+                y = Random.Range(0, 9);
                 if (MainMenu.GameOption == 11 || MainMenu.GameOption == 13) {
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
 
                 if (MainMenu.GameOption == 34) {
                     while (moreBlue < 12) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 28) {
                     while (moreBlue < 9) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
                 if (MainMenu.GameOption == 22) {
                     while (moreBlue < 6) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
 
                 if (MainMenu.GameOption == 17) {
                     while (moreBlue < 3) {
-                        test3 = Random.Range(0, 9);
-                        test4 = Random.Range(0, 9);
-                        if (NumberArray[test3, test4] == 1) {
-                            NumberArray[test3, test4] = 4;
+                        x = Random.Range(0, 9);
+                        y = Random.Range(0, 9);
+                        if (NumberArray[x, y] == 1) {
+                            NumberArray[x, y] = 4;
                             moreBlue++;
                             ii++;
                         }
                     }
-                    if (NumberArray[test3, test4] == 0) {
-                        NumberArray[test3, test4] = 5;
+                    if (NumberArray[x, y] == 0) {
+                        NumberArray[x, y] = 5;
                         ii++;
                     }
                 }
