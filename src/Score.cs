@@ -10,7 +10,7 @@ public class Score : MonoBehaviour {
 	public static float WinScore = 0; 
 	public static bool NextLevelTrue = false;
 	public static string StringBackList = string.Empty;
-	private string LokalBackList;
+	private string LocalBackList;
 	
 	public GameObject NeonFade;
 	
@@ -58,21 +58,21 @@ public class Score : MonoBehaviour {
 	/// the board; with fewer than two snapshots nothing changes. SetGame.Moves stays as it is.
 	/// </summary>
 	public void Back () {
-		int ii1 = 5;
-		if(MainMenu.MoreGames == 2) ii1 = 7;
-		if(MainMenu.MoreGames == 3) ii1 = 9;
-		if(!BehaviourScript.PauseNextBlockade && StringBackList.Length >= 2*ii1*ii1)
+		int side = 5;
+		if(MainMenu.MoreGames == 2) side = 7;
+		if(MainMenu.MoreGames == 3) side = 9;
+		if(!BehaviourScript.PauseNextBlockade && StringBackList.Length >= 2*side*side)
 		{
-			StringBackList = StringBackList.Substring(0, StringBackList.Length - ii1*ii1);
-			string LastBoard = StringBackList.Substring(StringBackList.Length - ii1*ii1);
+			StringBackList = StringBackList.Substring(0, StringBackList.Length - side*side);
+			string LastBoard = StringBackList.Substring(StringBackList.Length - side*side);
 			numberArray = SetGame.NumberArray;
 			Player1Score = 0;
 			Player2Score = 0;
-			// Digit k × ii1 + l is cell [k, l], as StartScore writes them.
-			for(int k= 0; k<ii1; k++)
-				for(int l=0; l<ii1; l++)
+			// Digit k × side + l is cell [k, l], as StartScore writes them.
+			for(int k= 0; k<side; k++)
+				for(int l=0; l<side; l++)
 			{
-				numberArray[k,l] = LastBoard[k*ii1+l] - '0';
+				numberArray[k,l] = LastBoard[k*side+l] - '0';
 				if(numberArray[k,l] == 2) Player1Score ++;
 				if(numberArray[k,l] == 4) Player2Score ++;
 			}
@@ -100,23 +100,21 @@ public class Score : MonoBehaviour {
 				int neonFor01AY = Mathf.RoundToInt(MyPosition1.y) + 1 + MainMenu.MoreGames;
 				int i;
 				int j;
-				int varMinusOne;
-				int ii1 = 5;
-				if(MainMenu.MoreGames == 2) ii1 = 7;
-				if(MainMenu.MoreGames == 3) ii1 = 9;
+				int distance;
+				int side = 5;
+				if(MainMenu.MoreGames == 2) side = 7;
+				if(MainMenu.MoreGames == 3) side = 9;
 				
 				numberArray = SetGame.NumberArray;
-				LokalBackList = string.Empty;
+				LocalBackList = string.Empty;
 				// The start board is stored only before the first move of a level, so the history
 				// begins with the board before any move.
 				if(StringBackList == string.Empty)
 				{         		
-				for(int k= 0; k<ii1; k++)
-					for(int l=0; l<ii1; l++)
+				for(int k= 0; k<side; k++)
+					for(int l=0; l<side; l++)
 				{
-					int myInt;
-					myInt = numberArray[k,l];
-					LokalBackList += myInt.ToString();
+					LocalBackList += numberArray[k,l].ToString();
 				}
 				}
 				
@@ -124,15 +122,15 @@ public class Score : MonoBehaviour {
 				// one side; other targets change nothing but still count as a move.
 				if(chipFor01AY == neonFor01AY && neonFor01AX > chipFor01AX )
 				{
-					varMinusOne =  neonFor01AX - chipFor01AX;
-					int limit01 = 0;
+					distance =  neonFor01AX - chipFor01AX;
+					int runEnd = 0;
 					// Looks back from the chip for the first cell holding 0 or 1; the run between
 					// that cell and the chip is shifted by the distance to the target.
 					for(i=chipFor01AX; i>-1; i--)
 					{
 						if(numberArray[i,neonFor01AY] == 0 || numberArray[i,neonFor01AY] == 1)
 						{
-							limit01 = i;
+							runEnd = i;
 							break;
 						}
 						
@@ -140,38 +138,38 @@ public class Score : MonoBehaviour {
 					
 					// Moves from the far end first, so each piece lands before the cell behind it
 					// is cleared.
-					for(i=chipFor01AX; i > limit01-1; i--)
+					for(i=chipFor01AX; i > runEnd-1; i--)
 					{
 						if(numberArray[i,neonFor01AY] != 0 && numberArray[i,neonFor01AY] != 1 )
 						{
-							if(numberArray[i+varMinusOne,neonFor01AY] == 0)
+							if(numberArray[i+distance,neonFor01AY] == 0)
 							{
 								// Pieces 3 and 5 leave 0 behind, and other pieces leave 1. Landing
 								// on a 0 adds 1 to the value of 2 and 4; landing on a 1 takes 1
 								// from the value of 3 and 5.
 								if(numberArray[i,neonFor01AY] == 3 || numberArray[i,neonFor01AY] == 5)
 								{
-									numberArray[i+varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY];
+									numberArray[i+distance,neonFor01AY] = numberArray[i,neonFor01AY];
 									numberArray[i,neonFor01AY] = 0;
 								}
 								else
 								{
 									
-									numberArray[i+varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY]+1;
+									numberArray[i+distance,neonFor01AY] = numberArray[i,neonFor01AY]+1;
 									numberArray[i,neonFor01AY] = 1;
 								}
 							}
-							if(numberArray[i+varMinusOne,neonFor01AY] == 1)
+							if(numberArray[i+distance,neonFor01AY] == 1)
 							{
 								if(numberArray[i,neonFor01AY] == 3 || numberArray[i,neonFor01AY] == 5)
 								{
-									numberArray[i+varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY]-1;
+									numberArray[i+distance,neonFor01AY] = numberArray[i,neonFor01AY]-1;
 									numberArray[i,neonFor01AY] = 0;
 								}
 								else
 								{
 									
-									numberArray[i+varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY];
+									numberArray[i+distance,neonFor01AY] = numberArray[i,neonFor01AY];
 									numberArray[i,neonFor01AY] = 1;
 								}
 							}
@@ -187,50 +185,50 @@ public class Score : MonoBehaviour {
 				
 				if(chipFor01AY == neonFor01AY && neonFor01AX < chipFor01AX )
 				{
-					int limit01 = ii1 - 1;
-					varMinusOne = chipFor01AX - neonFor01AX;
+					int runEnd = side - 1;
+					distance = chipFor01AX - neonFor01AX;
 					
-					for(i= chipFor01AX; i<ii1; i++)
+					for(i= chipFor01AX; i<side; i++)
 					{
 						if(numberArray[i,neonFor01AY] == 0 || numberArray[i,neonFor01AY] == 1)
 						{
-							limit01 = i;
+							runEnd = i;
 							break;
 						}
 						
 					}
 					
-					for(i=chipFor01AX; i<limit01+1; i++)
+					for(i=chipFor01AX; i<runEnd+1; i++)
 					{
 						if(numberArray[i,neonFor01AY] != 0 && numberArray[i,neonFor01AY] != 1)
 						{
-							if(numberArray[i-varMinusOne,neonFor01AY] == 0)
+							if(numberArray[i-distance,neonFor01AY] == 0)
 							{
 								
 								if(numberArray[i,neonFor01AY] == 3 || numberArray[i,neonFor01AY] == 5)
 								{
-									numberArray[i-varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY];
+									numberArray[i-distance,neonFor01AY] = numberArray[i,neonFor01AY];
 									numberArray[i,neonFor01AY] = 0;
 								}
 								else
 								{
 									
-									numberArray[i-varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY]+1;
+									numberArray[i-distance,neonFor01AY] = numberArray[i,neonFor01AY]+1;
 									numberArray[i,neonFor01AY] = 1;
 								}
 							}
-							if(numberArray[i-varMinusOne,neonFor01AY] == 1)
+							if(numberArray[i-distance,neonFor01AY] == 1)
 							{
 								if(numberArray[i,neonFor01AY] == 3 || numberArray[i,neonFor01AY] == 5)
 								{
 									
-									numberArray[i-varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY]-1;
+									numberArray[i-distance,neonFor01AY] = numberArray[i,neonFor01AY]-1;
 									numberArray[i,neonFor01AY] = 0;
 								}
 								else
 								{
 									
-									numberArray[i-varMinusOne,neonFor01AY] = numberArray[i,neonFor01AY];
+									numberArray[i-distance,neonFor01AY] = numberArray[i,neonFor01AY];
 									numberArray[i,neonFor01AY] = 1;
 								}
 							}
@@ -243,49 +241,49 @@ public class Score : MonoBehaviour {
 				if(chipFor01AX == neonFor01AX && neonFor01AY > chipFor01AY )
 				{
 					
-					varMinusOne = neonFor01AY - chipFor01AY;
-					int limit01 = 0;
+					distance = neonFor01AY - chipFor01AY;
+					int runEnd = 0;
 					for(j=chipFor01AY; j>-1; j--)
 					{
 						if(numberArray[neonFor01AX,j] == 0 || numberArray[neonFor01AX,j] == 1)
 						{
-							limit01 = j;
+							runEnd = j;
 							break;
 						}
 						
 					}
 					
 					
-					for(j=chipFor01AY; j > limit01-1; j--)
+					for(j=chipFor01AY; j > runEnd-1; j--)
 					{
 						if(numberArray[neonFor01AX,j] != 0 && numberArray[neonFor01AX,j] != 1 )
 						{
-							if(numberArray[neonFor01AX,j+varMinusOne] == 0)
+							if(numberArray[neonFor01AX,j+distance] == 0)
 							{
 								if(numberArray[neonFor01AX,j] == 3 || numberArray[neonFor01AX,j] == 5)
 								{
-									numberArray[neonFor01AX,j+varMinusOne] = numberArray[neonFor01AX,j];
+									numberArray[neonFor01AX,j+distance] = numberArray[neonFor01AX,j];
 									numberArray[neonFor01AX,j] = 0;
 								}
 								else
 								{
 									
-									numberArray[neonFor01AX,j+varMinusOne] = numberArray[neonFor01AX,j]+1;
+									numberArray[neonFor01AX,j+distance] = numberArray[neonFor01AX,j]+1;
 									numberArray[neonFor01AX,j] = 1;
 								}
 							}
-							if(numberArray[neonFor01AX,j+varMinusOne] == 1)
+							if(numberArray[neonFor01AX,j+distance] == 1)
 							{
 								if(numberArray[neonFor01AX,j] == 3 || numberArray[neonFor01AX,j] == 5)
 								{
 									
-									numberArray[neonFor01AX,j+varMinusOne] = numberArray[neonFor01AX,j]-1;
+									numberArray[neonFor01AX,j+distance] = numberArray[neonFor01AX,j]-1;
 									numberArray[neonFor01AX,j] = 0;
 								}
 								else
 								{
 									
-									numberArray[neonFor01AX,j+varMinusOne] = numberArray[neonFor01AX,j];
+									numberArray[neonFor01AX,j+distance] = numberArray[neonFor01AX,j];
 									numberArray[neonFor01AX,j] = 1;
 								}
 							}
@@ -297,53 +295,53 @@ public class Score : MonoBehaviour {
 				
 				if(chipFor01AX == neonFor01AX && neonFor01AY < chipFor01AY )
 				{
-					int limit01 = ii1 - 1;
-					varMinusOne = chipFor01AY - neonFor01AY;
+					int runEnd = side - 1;
+					distance = chipFor01AY - neonFor01AY;
 					
-					for(j=chipFor01AY; j<ii1; j++)
+					for(j=chipFor01AY; j<side; j++)
 					{
 						if(numberArray[neonFor01AX,j] == 0 || numberArray[neonFor01AX,j] == 1)
 						{
-							limit01 = j;
+							runEnd = j;
 							break;
 						}
 						
 					}
 					
-					for(j=chipFor01AY; j<limit01+1; j++)
+					for(j=chipFor01AY; j<runEnd+1; j++)
 					{
 						
 						if(numberArray[neonFor01AX,j] != 0 && numberArray[neonFor01AX,j] != 1)
 						{			
 							
-							if(numberArray[neonFor01AX,j-varMinusOne] == 0)
+							if(numberArray[neonFor01AX,j-distance] == 0)
 							{
 								if(numberArray[neonFor01AX,j] == 3 || numberArray[neonFor01AX,j] == 5)
 								{
 									
-									numberArray[neonFor01AX,j-varMinusOne] = numberArray[neonFor01AX,j];
+									numberArray[neonFor01AX,j-distance] = numberArray[neonFor01AX,j];
 									numberArray[neonFor01AX,j] = 0;
 								}
 								else
 								{
 									
-									numberArray[neonFor01AX,j-varMinusOne] = numberArray[neonFor01AX,j]+1;
+									numberArray[neonFor01AX,j-distance] = numberArray[neonFor01AX,j]+1;
 									numberArray[neonFor01AX,j] = 1;
 								}
 								
 							}
-							if(numberArray[neonFor01AX,j-varMinusOne] == 1)
+							if(numberArray[neonFor01AX,j-distance] == 1)
 							{
 								if(numberArray[neonFor01AX,j] == 3 || numberArray[neonFor01AX,j] == 5)
 								{
 									
-									numberArray[neonFor01AX,j-varMinusOne] = numberArray[neonFor01AX,j]-1;
+									numberArray[neonFor01AX,j-distance] = numberArray[neonFor01AX,j]-1;
 									numberArray[neonFor01AX,j] = 0;
 								}
 								else
 								{
 									
-									numberArray[neonFor01AX,j-varMinusOne] = numberArray[neonFor01AX,j];
+									numberArray[neonFor01AX,j-distance] = numberArray[neonFor01AX,j];
 									numberArray[neonFor01AX,j] = 1;
 								}
 								
@@ -360,16 +358,14 @@ public class Score : MonoBehaviour {
 				BehaviourScript.ScoreDown = true;
 				DrawCall01.Draw01();
 				
-				// Each move appends one flattened snapshot of ii1×ii1 digits, e.g. 25 on 5×5,
+				// Each move appends one flattened snapshot of side×side digits, e.g. 25 on 5×5,
 				// which the back button can step through.
-				for(int k= 0; k<ii1; k++)
-					for(int l=0; l<ii1; l++)
+				for(int k= 0; k<side; k++)
+					for(int l=0; l<side; l++)
 				{
-					int myInt;
-					myInt = numberArray[k,l];
-					LokalBackList += myInt.ToString();
+					LocalBackList += numberArray[k,l].ToString();
 				}
-				StringBackList += LokalBackList;
+				StringBackList += LocalBackList;
 				
 				GetComponent<AudioSource>().PlayOneShot(Moves, 0.8f);
 				
@@ -378,8 +374,8 @@ public class Score : MonoBehaviour {
 				
 				// Counts pieces of value 2 for player 1 and 4 for player 2; values 3 and 5 are not
 				// counted.
-				for(j=ii1-1; j>-1; j--)
-					for(i=ii1-1; i>-1; i--)
+				for(j=side-1; j>-1; j--)
+					for(i=side-1; i>-1; i--)
 				{
 					if(numberArray[i,j] == 2)
 					{
