@@ -313,7 +313,7 @@ public class Drawing : MonoBehaviour {
 
 
 	/// <summary>
-	/// Draw needs SetGamejavascript's board first and SetGameObject run before it, because it
+	/// Draw needs SetGame's board first and SetGameObject run before it, because it
 	/// instantiates the static Player1, Player2 and crown. Cell values: 1 crown only, 2 crown with
 	/// player 1, 3 player 1 only, 4 crown with player 2, 5 player 2 only, 0 empty.
 	/// </summary>
@@ -391,21 +391,21 @@ public class Drawing : MonoBehaviour {
 				player2Simbol2.transform.localScale = new Vector3 (myScale, myScale, 1);
 			}
 		}
-		// The board side is 3 + 2 * MoreGames: 5, 7 or 9. Total is the count of odd-index cells,
+		// The board side is 3 + 2 * MoreGames: 5, 7 or 9. oddCells is the count of odd-index cells,
 		// ((side - 1) / 2) squared: 4, 9 or 16.
 		int tableSize = 5;
 		if (MainMenu.MoreGames == 2)
 						tableSize = 7;
 				if (MainMenu.MoreGames == 3)
 						tableSize = 9;
-				int Total = 0;
-		int player1Total = 0;
+				int oddCells = 0;
+		int freeOddCells = 0;
 		if (MainMenu.MoreGames == 1)
-						Total = 4;
+						oddCells = 4;
 				if (MainMenu.MoreGames == 2)
-						Total = 9;
+						oddCells = 9;
 				if (MainMenu.MoreGames == 3)
-						Total = 16;
+						oddCells = 16;
 				for (int j1=0; j1<tableSize; j1++) {
 						for (int j2=0; j2<tableSize; j2++) {
 								// Counts the odd-row, odd-column cells that are empty or hold only
@@ -415,98 +415,98 @@ public class Drawing : MonoBehaviour {
 								if (numberArray [j1, j2] == 1 || numberArray [j1, j2] == 0) {
 										if (MainMenu.MoreGames == 1) {
 												if (j1 == 1 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 1 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 										}
 										if (MainMenu.MoreGames == 2) {
 												if (j1 == 1 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 1 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 1 && j2 == 5) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 5) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 5 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 5 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 5 && j2 == 5) {
-														player1Total++;
+														freeOddCells++;
 												}
 										}
 										if (MainMenu.MoreGames == 3) {
 												if (j1 == 1 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 1 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 1 && j2 == 5) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 1 && j2 == 7) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 5) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 3 && j2 == 7) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 5 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 5 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 5 && j2 == 5) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 5 && j2 == 7) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 7 && j2 == 1) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 7 && j2 == 3) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 7 && j2 == 5) {
-														player1Total++;
+														freeOddCells++;
 												}
 												if (j1 == 7 && j2 == 7) {
-														player1Total++;
+														freeOddCells++;
 												}
 										}
-								if (player1Total == Total) {
+								if (freeOddCells == oddCells) {
 									BehaviourScript.ScoreDown = true;	
 									if (MainMenu.MoreGames == 1 && MainMenu.Style == 1)
 										Application.LoadLevel ("1");	
@@ -564,10 +564,10 @@ public class Drawing : MonoBehaviour {
  		// Makes a pool of glow sprites (10, 20 or 34) parked off-screen near y 82-83. DeleteAll
  		// returns used ones to these rows. Setting .tag on the prefab, not on the returned copy,
  		// changes the prefab asset.
- 		int bumNeon = 10;
-		if (MainMenu.MoreGames == 2)  bumNeon = 20;
-		if (MainMenu.MoreGames == 3)  bumNeon = 34;
-		for (int j=0; j<bumNeon; j++) {
+ 		int neonCount = 10;
+		if (MainMenu.MoreGames == 2)  neonCount = 20;
+		if (MainMenu.MoreGames == 3)  neonCount = 34;
+		for (int j=0; j<neonCount; j++) {
 			Instantiate (Neon, new Vector3 (1f, 82f, 0), Quaternion.identity);
 			Neon.tag = "NeonTag";
 			Instantiate (Neon2, new Vector3 (1f, 83f, 0), Quaternion.identity);
