@@ -22,7 +22,7 @@ public class Exit : MonoBehaviour {
 	void Start () {
 		StartApp.StartAppWrapper.removeBanner (StartApp.StartAppWrapper.BannerPosition.BOTTOM);
 		StartApp.StartAppWrapper.addBanner (StartApp.StartAppWrapper.BannerType.AUTOMATIC, StartApp.StartAppWrapper.BannerPosition.TOP);
-		int number1 = 0;
+		int visits = 0;
 		if (!PlayerPrefs.HasKey("PrefAsk")) {
 			PlayerPrefs.SetInt("PrefAsk", 0);
 			PlayerPrefs.Save();
@@ -37,8 +37,8 @@ public class Exit : MonoBehaviour {
 			PlayerPrefs.Save();
 		}	
 		
-			number1 = PlayerPrefs.GetInt ("PrefAsk");
-			PlayerPrefs.SetInt ("PrefAsk", number1 + 1);
+			visits = PlayerPrefs.GetInt ("PrefAsk");
+			PlayerPrefs.SetInt ("PrefAsk", visits + 1);
 			PlayerPrefs.Save ();
 		if (PlayerPrefs.GetInt ("PrefAsk") == 7 && PlayerPrefs.GetString("PrefIfYes") == "No") {
 			PanelReview.gameObject.SetActive (true);

@@ -86,8 +86,7 @@ public class GuiManager1: MonoBehaviour
 			GooglePlayServicesBinding.displayLeaderboardForId (leaderboardId);
 			// The Play Games player name becomes MainMenu.NameEdit, which GameOverText uses so no
 			// name field is needed.
-			string NameSocial = GooglePlayServicesBinding.getPlayerName();
-			MainMenu.NameEdit = NameSocial;
+			MainMenu.NameEdit = GooglePlayServicesBinding.getPlayerName();
 		}
 		
 		GUILayout.Space(5f);

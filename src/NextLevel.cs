@@ -82,17 +82,17 @@ public class NextLevel : MonoBehaviour {
 			// On 7×7 each level needs two more pieces than the last.
 			MainMenu.GameOption += 2;     
 		}
-		int intTemp = 0;
+		int targetStep = 0;
 		// On 9×9 only the listed targets advance, e.g. 11 becomes 13, then 17, 22, 28, 34; any
 		// other value leaves the target unchanged.
 		if (MainMenu.MoreGames == 3)
 		{   
-			if(MainMenu.GameOption == 11) intTemp = 2;
-			if(MainMenu.GameOption == 13) intTemp = 4;
-			if(MainMenu.GameOption == 17) intTemp = 5;
-			if(MainMenu.GameOption == 22) intTemp = 6;
-			if(MainMenu.GameOption == 28) intTemp = 6;
-			MainMenu.GameOption += intTemp;     
+			if(MainMenu.GameOption == 11) targetStep = 2;
+			if(MainMenu.GameOption == 13) targetStep = 4;
+			if(MainMenu.GameOption == 17) targetStep = 5;
+			if(MainMenu.GameOption == 22) targetStep = 6;
+			if(MainMenu.GameOption == 28) targetStep = 6;
+			MainMenu.GameOption += targetStep;     
 		}
 		// Clearing the history string makes Score rebuild the start board snapshot on the first
 		// move of the new level.
