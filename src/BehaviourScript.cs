@@ -43,9 +43,9 @@ public class BehaviourScript : MonoBehaviour {
 	/// as Score.StartScore moves it.
 	/// </summary>
 	void ChooseGroup (int pieceX, int pieceY) {
-		int ii1 = 5;
-		if(MainMenu.MoreGames == 2) ii1 = 7;
-		if(MainMenu.MoreGames == 3) ii1 = 9;
+		int side = 5;
+		if(MainMenu.MoreGames == 2) side = 7;
+		if(MainMenu.MoreGames == 3) side = 9;
 		numberArray = SetGame.NumberArray;
 		int[] stepX = { 1, -1, 0, 0 };
 		int[] stepY = { 0, 0, 1, -1 };
@@ -61,11 +61,11 @@ public class BehaviourScript : MonoBehaviour {
 			int aheadY = pieceY + stepY[d];
 			int behindX = pieceX - stepX[d];
 			int behindY = pieceY - stepY[d];
-			if(!OnBoard(aheadX, aheadY, ii1) || !OnBoard(behindX, behindY, ii1)) continue;
+			if(!OnBoard(aheadX, aheadY, side) || !OnBoard(behindX, behindY, side)) continue;
 			if(numberArray[aheadX, aheadY] > 1 || numberArray[behindX, behindY] < 2) continue;
 			
 			chosen = true;
-			while(OnBoard(aheadX, aheadY, ii1) && numberArray[aheadX, aheadY] < 2)
+			while(OnBoard(aheadX, aheadY, side) && numberArray[aheadX, aheadY] < 2)
 			{
 				neons[neon].transform.position = new Vector3(aheadX - 1 - MainMenu.MoreGames, aheadY - 1 - MainMenu.MoreGames, 0);
 				neons[neon].tag = "Neon";
@@ -73,7 +73,7 @@ public class BehaviourScript : MonoBehaviour {
 				aheadX += stepX[d];
 				aheadY += stepY[d];
 			}
-			while(OnBoard(behindX, behindY, ii1) && numberArray[behindX, behindY] > 1)
+			while(OnBoard(behindX, behindY, side) && numberArray[behindX, behindY] > 1)
 			{
 				neons2[neon2].transform.position = new Vector3(behindX - 1 - MainMenu.MoreGames, behindY - 1 - MainMenu.MoreGames, 0);
 				neons2[neon2].tag = "Neon2";
@@ -95,7 +95,7 @@ public class BehaviourScript : MonoBehaviour {
 		ChipTest = true;
 	}
 	
-	bool OnBoard (int x, int y, int ii1) {
-		return x > -1 && x < ii1 && y > -1 && y < ii1;
+	bool OnBoard (int x, int y, int side) {
+		return x > -1 && x < side && y > -1 && y < side;
 	}
 }

@@ -14,7 +14,7 @@ public class Jobs
     static readonly string[] Groups = { "00000", "33301", "00000", "05500", "50000" };
 
     [Fact]
-    public void J01_MainMenuOpens()
+    public void MainMenuOpens()
     {
         AudioListener.pause = true;
         StartAppWrapper.removeBanner(StartAppWrapper.BannerPosition.BOTTOM);
@@ -31,7 +31,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J02_MenuPanels()
+    public void MenuPanels()
     {
         Launch();
         Do("Help");
@@ -55,7 +55,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J03_SoundOnOff()
+    public void SoundOnOff()
     {
         Launch();
         Do("SoundOnOff");
@@ -67,7 +67,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J04_BoardSize()
+    public void BoardSize()
     {
         Launch();
         Do("MoreGames");
@@ -87,7 +87,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J05_Difficulty()
+    public void Difficulty()
     {
         string[] targets = Enumerable.Range(5, 6).SelectMany(n => Enumerable.Range(1, 3).Select(b => "Button" + n + "Targets" + b)).ToArray();
         Launch();
@@ -106,7 +106,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J06_FreePlay()
+    public void FreePlay()
     {
         Launch();
         Do("Start7");
@@ -120,7 +120,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J07_ClassicRun()
+    public void ClassicRun()
     {
         Launch();
         Do("MoreGames77", "StartGame");
@@ -137,7 +137,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J08_BoardSetUp()
+    public void BoardSetUp()
     {
         Launch();
         Do("Start8");
@@ -162,7 +162,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J09_GameHud()
+    public void GameHud()
     {
         Launch();
         Do("Start6");
@@ -176,7 +176,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J10_SelectAGroup()
+    public void SelectAGroup()
     {
         Launch();
         Do("Start10");
@@ -200,7 +200,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J11_Move()
+    public void Move()
     {
         Launch();
         Do("Start10");
@@ -217,7 +217,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J12_Back()
+    public void Back()
     {
         Launch();
         Do("Start10");
@@ -237,7 +237,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J13_PauseAndResume()
+    public void PauseAndResume()
     {
         Launch();
         Do("Start10");
@@ -263,7 +263,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J14_Rotation()
+    public void Rotation()
     {
         Launch();
         Do("MoreGames77", "Start12");
@@ -287,7 +287,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J15_LevelEnd()
+    public void LevelEnd()
     {
         Launch();
         Do("Start5", "wait 1");
@@ -314,7 +314,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J16_HighScoreTable()
+    public void HighScoreTable()
     {
         for (int i = 70; i < 75; i++) PlayerPrefs.SetInt("highscorePos" + i, new[] { 1000, 2000, 3000, 0, 0 }[i - 70]);
         for (int i = 70; i < 75; i++) PlayerPrefs.SetString("highscoreName" + i, "P" + i);
@@ -346,7 +346,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J17_GameOverButtons()
+    public void GameOverMenuButtons()
     {
         Launch();
         Commands.Load("GameOverMenu");
@@ -375,7 +375,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J18_FacebookScreen()
+    public void FacebookScreen()
     {
         Launch();
         Commands.Load("FacebookScene");
@@ -404,7 +404,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J19_PlayGamesScreen()
+    public void PlayGamesScreen()
     {
         Launch();
         (MainMenu.ClassicGame, MainMenu.GameOption, Score.WinScore) = (10, 10, 20.5f);
@@ -434,7 +434,7 @@ public class Jobs
     }
 
     [Fact]
-    public void J20_ExitScreen()
+    public void ExitScreen()
     {
         Launch();
         PlayerPrefs.SetInt("PrefAsk", 6);
